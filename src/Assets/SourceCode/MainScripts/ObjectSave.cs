@@ -1,0 +1,9 @@
+using System;
+
+[Serializable]
+public class ObjectSave
+{
+    public int MaxScore;
+    public int LastScore;
+
+}
