@@ -47,9 +47,9 @@ public static class Scenes
 
             engine.TimerBar = Obj("TimerBar");
             engine.TimerBar.transform.position = new Vector3(0, 5.45f, 0);
-            engine.TimerBar.AddComponent<SpriteRenderer>();
             var timer = engine.TimerBar.AddComponent<ActionTimer>();
             (timer.defaultTimerColor, timer.fewTimerColor) = (Art("TimerDefault"), Art("TimerFew"));
+            engine.TimerBar.AddComponent<SpriteRenderer>().sprite = timer.defaultTimerColor;
             (timer.GOMainScript, timer.ExitButton) = (engine.gameObject, Button("ExitButton", "home"));
         };
 
