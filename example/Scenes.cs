@@ -18,7 +18,7 @@ public static class Scenes
 
             var menu = Obj("Menu");
             Label("InfoText", "Remember the numbers, then click the circles in ascending order.", menu);
-            var ok = Obj("ButtonOK", menu);
+            var ok = Obj("ButtonOK", menu); // no collider here: InfoMenu adds one to the copy it opens
             ok.AddComponent<InfoMenu>().Button = ok;
             var information = Obj("Information");
             information.AddComponent<BoxCollider2D>();
