@@ -88,7 +88,7 @@ public class ActionEngine : MonoBehaviour
         score.text = level.ToString();
 
         //Sets countdown value
-        CountDown = (float)(CountDownAdder);
+        CountDown = CountDownAdder;
 
         //Resetting initial timer value
         TimerObjectText.text = Math.Floor(CountDown).ToString();
