@@ -32,7 +32,6 @@ public class SaveAndLoadData
         File.WriteAllText(ObjectDataPath, JsonUtility.ToJson(ObjectData));
     }
     private void CreateData() {
-        string CreatedJson = JsonUtility.ToJson(ObjectData);
         ObjectDataPath = Path.Combine(Application.persistentDataPath, "GameDataFile.json");
     }
 }
