@@ -6,7 +6,6 @@ public class InfoMenu : MonoBehaviour
     public GameObject Menu;
     private static bool exists;
     private GameObject TempObject;
-    private GameObject TempObject2;
 
     private void OnMouseUpAsButton()
     {
@@ -19,8 +18,7 @@ public class InfoMenu : MonoBehaviour
         {
             TempObject = Instantiate(Menu, new Vector3(0, 0, 0), Quaternion.identity);
             TempObject.name = "Menu";
-            TempObject2 = GameObject.Find("ButtonOK");
-            TempObject2.AddComponent<BoxCollider2D>();
+            GameObject.Find("ButtonOK").AddComponent<BoxCollider2D>();
             exists = true;
         }
         
