@@ -80,7 +80,7 @@ public class ActionEngine : MonoBehaviour
             foreach (var item in CreatedCircles)
                 Destroy(item.gameObject);
 
-            TimerBar.transform.position = new Vector3(0, 5.45f, 0);
+            TimerBar.transform.position = new Vector3(ActionTimer.DefaultPosition, 5.45f, 0);
             TimerBar.GetComponent<SpriteRenderer>().sprite = TimerBar.GetComponent<ActionTimer>().defaultTimerColor;
 
         }
