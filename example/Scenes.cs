@@ -46,7 +46,7 @@ public static class Scenes
             (engine.TextField, engine.score) = (Label("Level", "Level"), Label("Score", ""));
 
             engine.TimerBar = Obj("TimerBar");
-            engine.TimerBar.transform.position = new Vector3(0, 5.45f, 0);
+            engine.TimerBar.transform.position = new Vector3(ActionTimer.DefaultPosition, 5.45f, 0);
             var timer = engine.TimerBar.AddComponent<ActionTimer>();
             (timer.defaultTimerColor, timer.fewTimerColor) = (Art("TimerDefault"), Art("TimerFew"));
             engine.TimerBar.AddComponent<SpriteRenderer>().sprite = timer.defaultTimerColor;
